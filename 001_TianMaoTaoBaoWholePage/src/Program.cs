@@ -81,6 +81,7 @@ namespace TianMaoTaoBao_WholePage
             {
                Helper.Write_txt(Directory.GetCurrentDirectory() + @"\ErrorRecordLog.txt", new StringBuilder(ex.Message + "\r\n---------------------------------\r\n" + ex.StackTrace + "\r\n---------------------------------\r\n").ToString(), 1);
             }
+            Application.Run(new Pdd.Fm_UrlCaiji());
         }
     }
 }

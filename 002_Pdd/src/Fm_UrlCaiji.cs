@@ -595,7 +595,7 @@ namespace Pdd
                 string shangpin_xinxi = "";
                 htmlStr_desk = htmlStr_desk.Replace("\r", "").Replace("\n", "").Replace("\t", "");
                 List<ms_model> goodsList = new List<ms_model>();
-                List<string> rStr_1 = Helper.str_FindStr(htmlStr_desk, "<tr>", "</tr>", 0, true, false, false, "", "", "", "");
+                List<string> rStr_1 = str_FindStr(htmlStr_desk, "<tr>", "</tr>", 0, true, false, false, "", "", "", "");
                 if (rStr_1.Count > 0)
                 {
                     foreach (var obj in rStr_1)
@@ -654,21 +654,21 @@ namespace Pdd
                 //根据类型获取内容
                 string s_str = "<ul id=\"J_AttrUL\">";
                 string s_end = "</ul>";
-                List<string> type_list = Helper.str_FindStr(html_str, s_str, s_end, 1, false, false, false, "", "", "", "");
+                List<string> type_list = str_FindStr(html_str, s_str, s_end, 1, false, false, false, "", "", "", "");
 
                 //如果匹配到子类
                 if (type_list.Count > 0)
                 {
                     s_str = "item.htm?id=";
                     s_end = "/a>";
-                    rStr1 = Helper.str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
+                    rStr1 = str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
                     goodsList = GetListNew(rStr1, html_str, "https://detail.tmall.com/item.htm?id=");
                 }
                 else
                 {
                     s_str = "item.htm?id=";
                     s_end = "/a>";
-                    rStr1 = Helper.str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
+                    rStr1 = str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
                     goodsList = GetListNew(rStr1, html_str, "https://item.taobao.com/item.htm?id=");
                 }
                 Bing_dv(goodsList, "taobao");
@@ -678,21 +678,21 @@ namespace Pdd
                 //根据类型获取内容
                 string s_str = "<ul class=\"attributes-list\">";
                 string s_end = "</ul>";
-                List<string> type_list = Helper.str_FindStr(html_str, s_str, s_end, 1, false, false, false, "", "", "", "");
+                List<string> type_list = str_FindStr(html_str, s_str, s_end, 1, false, false, false, "", "", "", "");
 
                 //如果匹配到子类
                 if (type_list.Count > 0)
                 {
                     s_str = "item.htm?id=";
                     s_end = "/a>";
-                    rStr1 = Helper.str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
+                    rStr1 = str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
                     goodsList = GetListNew(rStr1, html_str, "https://item.taobao.com/item.htm?id=");
                 }
                 else
                 {
                     s_str = "item.htm?id=";
                     s_end = "/a>";
-                    rStr1 = Helper.str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
+                    rStr1 = str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
                     goodsList = GetListNew(rStr1, html_str, "https://detail.tmall.com/item.htm?id=");
                 }
                 Bing_dv(goodsList, "tianmao");
@@ -726,7 +726,7 @@ namespace Pdd
                         e_1 = "https://detail.tmall.com/item.htm";
                     }
                     string g_end = "\"";
-                    List<string> rStr_2 = Helper.str_FindStr(rStr1[i], s_1, g_end, 1, false, false, false, e_1, "", "", "");
+                    List<string> rStr_2 = str_FindStr(rStr1[i], s_1, g_end, 1, false, false, false, e_1, "", "", "");
                     string goods_id = "";
                     if (rStr_2.Count > 0)
                     {
@@ -737,7 +737,7 @@ namespace Pdd
                     //获取goods_name
                     string gn_lstart = "\">";
                     string gn_lend = "<";
-                    List<string> gn_list = Helper.str_FindStr(rStr1[i], gn_lstart, gn_lend, 1, false, false, false, "", "", "", "");
+                    List<string> gn_list = str_FindStr(rStr1[i], gn_lstart, gn_lend, 1, false, false, false, "", "", "", "");
                     string goods_name = "";
                     if (gn_list.Count > 0)
                     {
@@ -763,7 +763,7 @@ namespace Pdd
                     s_str = "//detail.tmall.com/item.htm";
                     addleft_str = "https://detail.tmall.com/item.htm";
                 }
-                rList_name = Helper.str_FindStr(htmlStr, s_str, s_end, 0, true, false, false, addleft_str, "", "", "");
+                rList_name = str_FindStr(htmlStr, s_str, s_end, 0, true, false, false, addleft_str, "", "", "");
                 if (rList_name.Count > 0)
                 {
                     for (int i = 0; i < rList_name.Count; i++)
@@ -802,7 +802,7 @@ namespace Pdd
                     string goods_id = "";
                     s_str = "item.htm?id=";
                     string s_end = "\"";
-                    List<string> rStr_2 = Helper.str_FindStr(rStr1[x], s_str, s_end, 1, true, false, false, addleft, "", "", "");
+                    List<string> rStr_2 = str_FindStr(rStr1[x], s_str, s_end, 1, true, false, false, addleft, "", "", "");
                     if (rStr_2.Count > 0)
                     {
                         goods_id = rStr_2[0];
