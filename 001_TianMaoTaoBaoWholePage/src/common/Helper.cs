@@ -42,7 +42,7 @@ namespace TianMaoTaoBao_WholePage.common
         public static void KillProcess(string name)
         {
             int self = Process.GetCurrentProcess().Id;
-            foreach (Process p in Process.GetProcessesByName(Path.GetFileNameWithoutExtension(name)).OrderBy(p => p.Id == self))
+            foreach (Process p in Process.GetProcessesByName(Path.GetFileNameWithoutExtension(name)).OrderBy(x => x.Id == self))
             {
                 p.Kill();
             }
