@@ -90,6 +90,8 @@ namespace Pdd
 
         private void Dgv_CxPx()
         {
+            // The running number goes on from the rows left, so the next collection numbers from n+1.
+            count_jichu = dgv_UrlCaiji.Rows.Count;
             if (dgv_UrlCaiji.Rows.Count > 0)
             {
                 //排序
@@ -415,7 +417,10 @@ namespace Pdd
                         }
                     }
                     catch (Exception ex)
-                    { }
+                    {
+                        MessageBox.Show("抓取出错！");
+                        Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "zhuqu");
+                    }
                 }
                 else
                 {
@@ -844,7 +849,7 @@ namespace Pdd
 
                         int row_index = dgv_UrlCaiji.Rows.Add();
                         // Row numbers continue from count_jichu across batches. Deleting rows
-                        // resets it and renumbers the rows through Dgv_CxPx.
+                        // renumbers the rows through Dgv_CxPx, which sets it to the rows left.
                         dgv_UrlCaiji.Rows[row_index].Cells[0].Value = count_jichu + 1;//商品编号
                         dgv_UrlCaiji.Rows[row_index].Cells[1].Value = false;//商品选择状态
                         dgv_UrlCaiji.Rows[row_index].Cells[2].Value = title;//商品名称
@@ -941,9 +946,6 @@ namespace Pdd
 
         private void btn_del_goods_Click(object sender, EventArgs e)
         {
-            // This is reset even when no row is checked, so numbering for the next collection
-            // restarts at 1.
-            count_jichu = 0;
             if (dgv_UrlCaiji.Rows.Count > 0)
             {
                 // Rows are removed from the last to the first, so removing one does not shift the
@@ -1083,9 +1085,13 @@ namespace Pdd
 
         private void btn_stop_Click(object sender, EventArgs e)
         {
-            // The flag is read by the row loop in CaijiBingLv. Clearing thr makes the pause and
-            // resume buttons do nothing afterwards.
+            // The flag is read by the row loop in CaijiBingLv. A paused thread is resumed first so
+            // it finishes; clearing thr makes the pause and resume buttons do nothing afterwards.
             stop_state = "1";
+            if (thr != null && (thr.ThreadState & ThreadState.Suspended) != 0)
+            {
+                thr.Resume();
+            }
             thr = null;
 
             btn_houtui.Enabled = true;

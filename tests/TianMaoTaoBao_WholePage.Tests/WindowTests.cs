@@ -160,7 +160,7 @@ namespace TianMaoTaoBao_WholePage.Tests
                 Assert.Equal(new[] { "three" }, d.Column(2));
                 Assert.Equal(new[] { "1" }, d.Column(0));
                 Assert.Equal("共1", d.Grid.Columns[0].HeaderText);
-                Assert.Equal(0, d.Form.count_jichu);
+                Assert.Equal(1, d.Form.count_jichu);
             }
         }
 
