@@ -239,7 +239,7 @@ namespace Pdd
                 btn_clear.Enabled = false;
                 // This is a background thread, so it does not keep the process alive once the form
                 // closes.
-                thr = new Thread(() => zhuqu());
+                thr = new Thread(() => zhuaqu());
                 thr.IsBackground = true;
                 thr.Start();
             }
@@ -348,13 +348,13 @@ namespace Pdd
             while (dt.AddSeconds(sec) > DateTime.Now)
                 System.Windows.Forms.Application.DoEvents();
         }
-        public void zhuqu()
+        public void zhuaqu()
         {
             try
             {
                 uplable up_label = new uplable(Update_lbl);//进图条
                 upBtn up_btn = new upBtn(upbtn_state);//恢复按钮
-                BingDv bind = new BingDv(Bing_dv);
+                BindDv bind = new BindDv(Bind_dv);
 
                 int yema_val = 0;
                 string cishu_val = "";
@@ -419,7 +419,7 @@ namespace Pdd
                     catch (Exception ex)
                     {
                         MessageBox.Show("抓取出错！");
-                        Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "zhuqu");
+                        Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "zhuaqu");
                     }
                 }
                 else
@@ -476,7 +476,7 @@ namespace Pdd
                     for (int i = 0; i < goods_list.Count; i++)
                     {
                         List<string> xinxi_list = new List<string>();
-                        // Each entry is "url|title", the form Bing_dv splits on.
+                        // Each entry is "url|title", the form Bind_dv splits on.
                         xinxi_list.Add("https://item.taobao.com/item.htm?id=" + goods_list[i].goods_id + "|" + goods_list[i].title);
                         // The grid and the label are owned by the UI thread, so updates from the
                         // worker go through Invoke.
@@ -499,15 +499,15 @@ namespace Pdd
             catch (Exception ex)
             {
                 MessageBox.Show("抓取出错！");
-                Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "zhuqu");
+                Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "zhuaqu");
             }
         }
 
-        private string CaijiBingLv(string dp_name, string yema, ref string state, string domin_str, string source_s1, string dpName_s1)
+        private string CaijiBindLv(string dp_name, string yema, ref string state, string domin_str, string source_s1, string dpName_s1)
         {
             uplable up_label = new uplable(Update_lbl);//进图条
             upBtn up_btn = new upBtn(upbtn_state);//恢复按钮
-            BingDv bind = new BingDv(Bing_dv);
+            BindDv bind = new BindDv(Bind_dv);
 
             string htmlStr = "";
             try
@@ -643,7 +643,7 @@ namespace Pdd
             catch (Exception ex)
             {
                 MessageBox.Show("采集绑定控件出错！");
-                Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "CaijiBingLv");
+                Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "CaijiBindLv");
                 return "";
             }
         }
@@ -676,7 +676,7 @@ namespace Pdd
                     rStr1 = str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://item.taobao.com/item.htm?id=", "", "", "");
                     goodsList = GetListNew(rStr1, html_str, "https://item.taobao.com/item.htm?id=");
                 }
-                Bing_dv(goodsList, "taobao");
+                Bind_dv(goodsList, "taobao");
             }
             else if (url_str.Contains("tmall.com"))
             {
@@ -700,7 +700,7 @@ namespace Pdd
                     rStr1 = str_FindStr(html_str, s_str, s_end, 0, true, false, false, "https://detail.tmall.com/item.htm?id=", "", "", "");
                     goodsList = GetListNew(rStr1, html_str, "https://detail.tmall.com/item.htm?id=");
                 }
-                Bing_dv(goodsList, "tianmao");
+                Bind_dv(goodsList, "tianmao");
             }
         }
 
@@ -710,7 +710,7 @@ namespace Pdd
             List<string> rList_name = new List<string>();
             // With pre-extracted link fragments, each gives "url|name". Otherwise the urls are
             // pulled from the whole page with empty names. If nothing is found, a single "|" entry
-            // is returned, which Bing_dv turns into one blank row.
+            // is returned, which Bind_dv turns into one blank row.
             if (rStr1.Count > 0)
             {
                 for (int i = 0; i < rStr1.Count; i++)
@@ -812,7 +812,7 @@ namespace Pdd
                     {
                         goods_id = rStr_2[0];
                         // The check runs against the bare id, while the list holds "id|title"
-                        // strings, so it does not match earlier entries here. Bing_dv removes the
+                        // strings, so it does not match earlier entries here. Bind_dv removes the
                         // exact duplicates later.
                         if (!goodsList.Contains(goods_id) && ss_str != "商品图片")
                         {
@@ -825,8 +825,8 @@ namespace Pdd
         }
 
         public delegate void addtext(string str);
-        private delegate void BingDv(List<string> list, string type);
-        private void Bing_dv(List<string> rStr1, string type)
+        private delegate void BindDv(List<string> list, string type);
+        private void Bind_dv(List<string> rStr1, string type)
         {
             try
             {
@@ -863,7 +863,7 @@ namespace Pdd
             catch (Exception ex)
             {
                 MessageBox.Show("绑定控件时出错！");
-                Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "Bing_dv");
+                Helper.jilu_error(ex.Message + "|" + ex.StackTrace, "Bind_dv");
             }
         }
 
@@ -1085,7 +1085,7 @@ namespace Pdd
 
         private void btn_stop_Click(object sender, EventArgs e)
         {
-            // The flag is read by the row loop in CaijiBingLv. A paused thread is resumed first so
+            // The flag is read by the row loop in CaijiBindLv. A paused thread is resumed first so
             // it finishes; clearing thr makes the pause and resume buttons do nothing afterwards.
             stop_state = "1";
             if (thr != null && (thr.ThreadState & ThreadState.Suspended) != 0)

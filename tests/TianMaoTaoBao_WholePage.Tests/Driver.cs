@@ -64,7 +64,7 @@ namespace TianMaoTaoBao_WholePage.Tests
 
         public void AddRows(params string[] urlAndTitle)
         {
-            typeof(Fm_UrlCaiji).GetMethod("Bing_dv", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { urlAndTitle.ToList(), "" });
+            typeof(Fm_UrlCaiji).GetMethod("Bind_dv", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { urlAndTitle.ToList(), "" });
         }
 
         public string[] Column(int column)
