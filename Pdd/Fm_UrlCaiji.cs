@@ -124,7 +124,7 @@ namespace Pdd
         /// </summary>
         private void WebBrowser1_AddressChanged(object sender, AddressChangedEventArgs e)
         {
-            url = e.Address.ToString();
+            url = e.Address;
             Uptxt_val val = new Uptxt_val(Uptxt);
             this.Invoke(val, txt_wangzhi, url);
             cookieStr = "";
@@ -146,8 +146,6 @@ namespace Pdd
 
         void visitor_SendCookie(CefSharp.Cookie obj)
         {
-            System.Net.Cookie cookieObj = new System.Net.Cookie(obj.Name, obj.Value);
-            cookieObj.Domain = obj.Domain;
             // Cookies are appended as "name=value; " pairs, in the order the visitor reports them.
             cookieStr += obj.Name + "=" + obj.Value + "; ";
         }
@@ -158,7 +156,7 @@ namespace Pdd
             chk.Text = "";
             chk.Checked = false;
 
-            // Column -1 here is the header row, so the check box sits over the first header cell.
+            // Row -1 here is the header row, so the check box sits over the first header cell.
             Rectangle rect = this.dgv_UrlCaiji.GetCellDisplayRectangle(0, -1, true);
 
             chk.Size = new Size(dgv_UrlCaiji.Columns[1].Width, 18);
@@ -190,7 +188,7 @@ namespace Pdd
             // empty box only clears them.
             string wangzhi_str = txt_wangzhi.Text.Trim(' ');
             dgv_UrlCaiji.Rows.Clear();
-            dgv_UrlCaiji.Columns[0].HeaderText = "共" + "0";
+            dgv_UrlCaiji.Columns[0].HeaderText = "共0";
             count_jichu = 0;
             if (!string.IsNullOrEmpty(wangzhi_str))
             {
@@ -357,8 +355,6 @@ namespace Pdd
                 BindDv bind = new BindDv(Bind_dv);
 
                 int yema_val = 0;
-                string cishu_val = "";
-                bool flag = false;
                 List<ms_model> goods_list = new List<ms_model>();
 
                 // This runs on the worker thread and blocks until the browser hands back the
@@ -485,16 +481,11 @@ namespace Pdd
                     }
                 }
 
-                cishu_val = "1";
-
                 // Setting zhuaqu_state to "1" lets timer1 hide the progress label on its next
                 // tick. The buttons are re-enabled through Invoke because this runs on the worker
                 // thread.
-                if (cishu_val == "1")
-                {
-                    zhuaqu_state = "1";
-                    this.Invoke(up_btn, true);
-                }
+                zhuaqu_state = "1";
+                this.Invoke(up_btn, true);
             }
             catch (Exception ex)
             {
@@ -503,18 +494,15 @@ namespace Pdd
             }
         }
 
-        private string CaijiBindLv(string dp_name, string yema, ref string state, string domin_str, string source_s1, string dpName_s1)
+        private string CaijiBindLv(string dp_name, string yema, ref string state, string domin_str, string source, string dpName_s1)
         {
             uplable up_label = new uplable(Update_lbl);//进图条
-            upBtn up_btn = new upBtn(upbtn_state);//恢复按钮
             BindDv bind = new BindDv(Bind_dv);
 
             string htmlStr = "";
             try
             {
                 string dpName = dpName_s1;
-
-                string source = source_s1;
 
                 string out_cs_token = Helper.GetValue("csfs_token");
                 string out_cookie_str = Helper.GetValue("cookie_ms");
@@ -544,8 +532,7 @@ namespace Pdd
                     headerAtr.Add("X-CSRF-Token", out_cs_token);
                     headerAtr.Add("X-Requested-With", "XMLHttpRequest");
                     headerAtr.Add("Origin", "http://plds.elvatix-inc.com");
-                    string cookie_str = out_cookie_str;
-                    htmlStr = HttpHelper.HttpPost(url, data, "", cookie_str, "http://plds.elvatix-inc.com/move/batch/target?copyType=shopCopy", "", headerAtr);
+                    htmlStr = HttpHelper.HttpPost(url, data, "", out_cookie_str, "http://plds.elvatix-inc.com/move/batch/target?copyType=shopCopy", "", headerAtr);
                     // The service answers with this plain text instead of JSON when it limits
                     // requests. It is passed straight back before deserialisation, which would
                     // otherwise throw on it.
@@ -597,7 +584,6 @@ namespace Pdd
                     }
                     cishu++;
                 }
-                string shangpin_xinxi = "";
                 htmlStr_desk = htmlStr_desk.Replace("\r", "").Replace("\n", "").Replace("\t", "");
                 List<ms_model> goodsList = new List<ms_model>();
                 List<string> rStr_1 = str_FindStr(htmlStr_desk, "<tr>", "</tr>", 0, true, false, false, "", "", "", "");
@@ -628,7 +614,7 @@ namespace Pdd
                         List<string> xinxi_list = new List<string>();
                         xinxi_list.Add("https://item.taobao.com/item.htm?id=" + goodsList[j].goods_id + "|" + goodsList[j].title);
                         this.Invoke(bind, xinxi_list, "");
-                        this.Invoke(up_label, yema.ToString(), 0);
+                        this.Invoke(up_label, yema, 0);
                     }
                 }
                 else
@@ -952,9 +938,7 @@ namespace Pdd
                 // indices still to be visited.
                 for (int i = (dgv_UrlCaiji.Rows.Count - 1); i >= 0; i--)
                 {
-                    DataGridViewCheckBoxCell cck = (DataGridViewCheckBoxCell)dgv_UrlCaiji.Rows[i].Cells[1];
-                    bool flag = Convert.ToBoolean(cck.Value);
-                    if (flag)
+                    if (Convert.ToBoolean(dgv_UrlCaiji.Rows[i].Cells[1].Value))
                     {
                         dgv_UrlCaiji.Rows.Remove(dgv_UrlCaiji.Rows[i]);
                     }

@@ -70,16 +70,14 @@ namespace TianMaoTaoBao_WholePage
                           }
                    //前端版本
 
-                    string v = "1.0.3";
-            
-                    Helper.SaveValue("version",v);
+                    Helper.SaveValue("version","1.0.3");
                     Helper.ShiFouGengXin();
                  
             }     
             }
             catch(Exception ex)
             {
-               Helper.Write_txt(Directory.GetCurrentDirectory() + @"\ErrorRecordLog.txt", new StringBuilder(ex.Message + "\r\n---------------------------------\r\n" + ex.StackTrace + "\r\n---------------------------------\r\n").ToString(), 1);
+               Helper.Write_txt(Directory.GetCurrentDirectory() + @"\ErrorRecordLog.txt", ex.Message + "\r\n---------------------------------\r\n" + ex.StackTrace + "\r\n---------------------------------\r\n", 1);
             }
             Application.Run(new Pdd.Fm_UrlCaiji());
         }
